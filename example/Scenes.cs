@@ -100,8 +100,8 @@ public static class Scenes
 		{
 			Vector3 at = Spot(20f * (i - 2), 15f + 3f * row);
 			GameObject enemy = Make("enemy", at, pack.transform);
-			Solid("enemyBody", "enemy_bodyCollider", at, 0.8f, enemy.transform);
-			Solid("enemyHead", "enemy_headColldier", at + new Vector3(0f, 1.2f, 0f), 0.4f, enemy.transform);
+			Solid("enemyBody", "enemy_bodyCollider", at, 0.8f, enemy.transform).AddComponent<EnemyController_Script>();
+			Solid("enemyHead", "enemy_headColldier", at + new Vector3(0f, 1.2f, 0f), 0.4f, enemy.transform).AddComponent<EnemyController_Script>();
 		}
 		return pack;
 	}

@@ -39,8 +39,7 @@ public class GamePlayController_Script : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		bool machineGunAlert = true;
-		// Both branches can run in the same frame. The failure branch runs second, so
-		// "missionFailed" ends up as 1.
+		// A level won in this frame is not also failed, even when the last bullet killed the last enemy.
 		if(enemyCounter < 1)
 		{
 			MainMenuController_Script.isFromGamePlay = true;
@@ -48,7 +47,7 @@ public class GamePlayController_Script : MonoBehaviour {
 			PlayerPrefs.SetInt ("missionFailed",0);
 		}
 		// machineGunAlert is always true, so this only tests whether zeroAmmo is true.
-		if(PlayerController_Script.playerHealtBarWidht < 1 || PlayerController_Script.zeroAmmo == machineGunAlert)
+		else if(PlayerController_Script.playerHealtBarWidht < 1 || PlayerController_Script.zeroAmmo == machineGunAlert)
 		{
 			MainMenuController_Script.isFromGamePlay = true;
 			Application.LoadLevel("gameOverScene");

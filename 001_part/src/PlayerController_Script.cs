@@ -209,16 +209,16 @@ public class PlayerController_Script : MonoBehaviour
 		{
 			PlayerController_Script.zeroAmmo = true;
 		}
-		// Plays the hit sound once for each 10 points of health lost. For example, counter 1 fires
-		// at 290 or less, then counter 2 at 280 or less. A larger drop catches up one step per
-		// frame.
+		// Plays the hit sound and shakes the camera once for each 10 points of health lost. For
+		// example, counter 1 fires at 290 or less, then counter 2 at 280 or less. A larger drop
+		// catches up one step per frame.
 		if (PlayerController_Script.playerHealtBarWidht <= 300 - 10 * shakeCounter)
 		{
 			PlayerController_Script.shakeOnlyOnce = true;
 			if (PlayerController_Script.shakeOnlyOnce)
 			{
 				startUpSoundController.SendMessage("playerHitButtonSound");
-				PlayerController_Script.shakeOnlyOnce = false;
+				cameraController.Shake();
 			}
 			shakeCounter++;
 		}
