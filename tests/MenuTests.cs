@@ -41,7 +41,7 @@ public class MenuTests
 	public void LevelSelectOpensUnlockedLevelsOnlyAndTheFirstRunUnlocksLevelOne()
 	{
 		Game game = new Game();
-		game.Play("click 100 330", "frames 1");
+		game.Play("click 100 330", "click 235 275", "frames 1");
 		Assert.Equal(1, PlayerPrefs.GetInt("unlockedLevelsCounter"));
 		game.Play("click 361 290");
 		Assert.Equal("levelsScene", Engine.loadedLevel);
@@ -128,5 +128,51 @@ public class MenuTests
 		Assert.DoesNotContain("log: Testing 9", game.printed);
 		game.Play("touch moved 500 400 1000 0");
 		Assert.Contains("log: Testing 9", game.Play("click 815 145"));
+	}
+
+	[Fact]
+	public void PlayOpensModeSelectAndSharpShooterStartsItsFirstLevel()
+	{
+		Game game = new Game();
+		game.Play("click 100 330");
+		Assert.Equal("levelModeScene", Engine.loadedLevel);
+		string shown = game.Play("click 235 475", "frames 1", "show");
+		Assert.Equal(4, shown.Split("levelButtonStyle").Length);
+		game.Play("click 211 290", "frames 2");
+		Assert.Equal(101, PlayerPrefs.GetInt("currentLevel"));
+		Assert.Equal("gamePlaySShooterScene01", Engine.loadedLevel);
+	}
+
+	[Fact]
+	public void SettingsOpensFromTheMainMenu()
+	{
+		Game game = new Game();
+		string shown = game.Play("click 114 587", "frames 1", "show");
+		Assert.Equal("settingsScene", Engine.loadedLevel);
+		Assert.Contains("label [590 535 200 200] fxLabelStyle \"SOUNDS FX\"", shown);
+	}
+
+	[Fact]
+	public void TheSoundToggleTurnsSoundOffAndOnAndHoldsAfterARestart()
+	{
+		Game game = new Game();
+		game.Play("click 140 710");
+		Assert.Equal(0, PlayerPrefs.GetInt("soundOn"));
+		Assert.Equal(0f, Game.sound.bgMusic.volume);
+		game.Restart();
+		Assert.Equal(0f, Game.sound.bgMusic.volume);
+		Assert.Contains("toggle off [110 680 60 60] soundToggleStyle", game.Play("show"));
+		game.Play("click 140 710");
+		Assert.Equal(1, PlayerPrefs.GetInt("soundOn"));
+		Assert.Equal(1f, StartUpSoundController_Script.buttonSound.volume);
+	}
+
+	[Fact]
+	public void GameOverAfterSharpShooterShowsTheKills()
+	{
+		Game game = new Game(("currentLevel", 101), ("currentlevel101Kills", 7), ("missionFailed", 3));
+		string shown = game.Play("load gameOverScene", "show");
+		Assert.Contains("label [450 200 200 200] label \"Kills  7\"", shown);
+		Assert.DoesNotContain("missionSuccededTexture", shown);
 	}
 }

@@ -2,8 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Game-over screen. The "missionFailed" flag picks the layout: 0 shows the success banner and the
-/// next-level button, and 1 shows the failure banner. Any other value, such as the 3 written by
-/// sharp-shooter mode, shows neither.
+/// next-level button, and 1 shows the failure banner. Any other value shows neither; the 3 written by
+/// sharp-shooter mode shows the kills instead.
 /// </summary>
 public class GameOverController_Script : MonoBehaviour {
 	
@@ -89,6 +89,8 @@ public class GameOverController_Script : MonoBehaviour {
 		}
 		if(PlayerPrefs.GetInt ("missionFailed") == 1)
 		GUI.DrawTexture(new Rect(0f,80f,512f,53f),missionFailedTexture);
+		if(PlayerPrefs.GetInt ("missionFailed") == 3)
+		GUI.Label(new Rect(450f,200f,200f,200f),"Kills  " + playerKillsToShow);
 		
 		GUI.matrix = svMat; // restore matrix
 	}

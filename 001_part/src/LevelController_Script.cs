@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Level select for levels 1–10. Button i is unlocked while i &lt; "unlockedLevelsCounter".
+/// Level select for levels 1–10, or 101–103 when "currentGameMode" is 2 (sharp-shooter). Button i is
+/// unlocked while i &lt; "unlockedLevelsCounter".
 /// </summary>
 public class LevelController_Script : MonoBehaviour {
 	private float originalWidth = 1024f;
@@ -58,7 +59,14 @@ public class LevelController_Script : MonoBehaviour {
 		
 		GUI.Box (new Rect(0f,0f,1024f,768f),string.Empty ,BGStyle);
 		
-		for(iRow = 0;iRow < 10;iRow ++)
+		int levelsCount = 10;
+		int firstLevel = 1;
+		if(PlayerPrefs.GetInt ("currentGameMode") == 2)
+		{
+			levelsCount = 3;
+			firstLevel = 101;
+		}
+		for(iRow = 0;iRow < levelsCount;iRow ++)
 		{
 			// For example, a counter of 3 unlocks buttons 1–3 and draws the rest as locked.
 			if(iRow < PlayerPrefs.GetInt ("unlockedLevelsCounter"))
@@ -67,8 +75,9 @@ public class LevelController_Script : MonoBehaviour {
 				{	
 						startUpSoundController.SendMessage("playButtonSound");
 						Application.LoadLevel("loadingScene");
-						// Button index 0–9 becomes level 1–10, which the loading scene reads.
-						PlayerPrefs.SetInt ("currentLevel", (iRow + 1));					
+						// Button index 0–9 becomes level 1–10, or 0–2 becomes 101–103, which the loading
+						// scene reads.
+						PlayerPrefs.SetInt ("currentLevel", (iRow + firstLevel));					
 				}
 			}
 			else

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Main menu with play, store, social and rating buttons. isFromGamePlay is shared as a static flag
+/// Main menu with play, settings, sound, store, social and rating buttons. isFromGamePlay is shared as a static flag
 /// by the gameplay and game-over scripts.
 /// </summary>
 public class MainMenuController_Script : MonoBehaviour {
@@ -14,6 +14,8 @@ public class MainMenuController_Script : MonoBehaviour {
 	public GUIStyle moreGamesButtonStyle;
 	public GUIStyle fbButtonStyle;
 	public GUIStyle rateButtonStyle;
+	public GUIStyle settingsButtonStyle;
+	public GUIStyle soundToggleStyle;
 	public GUIStyle BGStyle;
 	public GUIStyle logStyle;
 	private bool soundValue = true;
@@ -82,7 +84,7 @@ public class MainMenuController_Script : MonoBehaviour {
 		GUI.Box(new Rect(40f,80f,512f,122f),string.Empty,logStyle);
 		
 		if(GUI.Button(new Rect(0f,303f,203f,57f),string.Empty,playButtonStyle)){
-			Application.LoadLevel("levelsScene");
+			Application.LoadLevel("levelModeScene");
 			startUpSoundController.SendMessage("playButtonSound");
 		}
 		if(GUI.Button(new Rect(30f,400f,168f,54f),string.Empty,moreGamesButtonStyle)){
@@ -97,6 +99,20 @@ public class MainMenuController_Script : MonoBehaviour {
 		if(GUI.Button(new Rect(30f,480f,168f,54f),string.Empty,rateButtonStyle)){
 			startUpSoundController.SendMessage("playButtonSound");
 			Application.OpenURL("https://play.google.com/store/apps/details?id=com.elmera.frontline.soldier.combat&hl=en");
+		}
+		if(GUI.Button(new Rect(30f,560f,168f,54f),string.Empty,settingsButtonStyle)){
+			startUpSoundController.SendMessage("playButtonSound");
+			Application.LoadLevel("settingsScene");
+		}
+		// A change of the toggle turns all sound off or on through the sound controller, which saves it.
+		soundValue = GUI.Toggle(new Rect(110f,680f,60f,60f),soundValue,string.Empty,soundToggleStyle);
+		if(soundValue != soundValueTemp)
+		{
+			if(soundValue)
+			startUpSoundController.SendMessage("soundON");
+			else
+			startUpSoundController.SendMessage("soundOFF");
+			soundValueTemp = soundValue;
 		}
 		
 		

@@ -96,7 +96,7 @@ public class settingSoundVolumeController_Script : MonoBehaviour
 			startUpSoundController.SendMessage("FXVolumeDec");
 		}
 		GUI.Label(new Rect(610f, 475f, 200f, 200f), "MUSIC", musicLabelStyle);
-		GUI.Label(new Rect(590f, 535f, 200f, 200f), "SOUNDS FX", musicLabelStyle);
+		GUI.Label(new Rect(590f, 535f, 200f, 200f), "SOUNDS FX", fxLabelStyle);
 		if (GUI.Button(new Rect(20f, 650f, 69f, 51f), string.Empty, backButtonStyle))
 		{
 			startUpSoundController.SendMessage("playButtonSound");

@@ -78,11 +78,15 @@ namespace UnityEngine
 
 		public static void Label(Rect position, string text, GUIStyle style) => Draw("label", position, text, style?.name);
 
+		public static void Label(Rect position, string text) => Label(position, text, skin.label);
+
 		public static void DrawTexture(Rect position, Texture image) => Draw("texture", position, null, image?.name);
 
 		public static bool Button(Rect position, string text) => Button(position, text, skin.button);
 
 		public static bool Button(Rect position, string text, GUIStyle style) => Clicked(Draw("button", position, text, style?.name));
+
+		public static bool Toggle(Rect position, bool value, string text, GUIStyle style) => Clicked(Draw(value ? "toggle on" : "toggle off", position, text, style?.name)) != value;
 
 		public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect)
 		{
