@@ -10,8 +10,10 @@ public class GamePlayTests
 	{
 		Game game = new Game();
 		game.Level(1);
+		game.Play("touch moved 500 300 60 0", fire, "touch moved 500 300 -60 0", "frames 6");
+		Assert.Null(GameObject.Find("enemyHit(Clone)"));
 		string printed = game.Play(fire, fire);
-		Assert.Equal(29, PlayerController_Script.currentMagzine_bulletsCount);
+		Assert.Equal(28, PlayerController_Script.currentMagzine_bulletsCount);
 		Assert.Equal(2, printed.Split("sound: fireButton_Clip").Length);
 		Assert.NotNull(GameObject.Find("enemyHit(Clone)"));
 		Assert.NotNull(GameObject.Find("muzzleFlash(Clone)"));
@@ -21,7 +23,7 @@ public class GamePlayTests
 		Assert.NotNull(GameObject.Find("glassHit(Clone)"));
 		game.Play("frames 6", "touch moved 500 300 360 -180", fire);
 		Assert.NotNull(GameObject.Find("groundHit(Clone)"));
-		Assert.Equal("26 || 90", game.Play("show").Split('"')[1]);
+		Assert.Equal("25 || 90", game.Play("show").Split('"')[1]);
 		PlayerController_Script.currentMagzine_bulletsCount = 0;
 		printed = game.Play("frames 6", fire);
 		Assert.Contains("animation: M16_fire(rifle_empty)", printed);

@@ -118,6 +118,14 @@ public class MenuTests
 		Assert.Equal(0.9f, PlayerPrefs.GetFloat("FXVolume"), 3);
 		game.Play("click 54 675");
 		Assert.Equal("mainMenuScene", Engine.loadedLevel);
+		game.Restart();
+		Assert.Equal(0f, Game.sound.bgMusic.volume);
+		Assert.Equal(0.9f, StartUpSoundController_Script.buttonSound.volume, 3);
+		game.Play("click 140 710", "click 114 587", "frames 1");
+		Assert.Contains("texture [570 555 0 27] progressBarTexture", game.Play("show"));
+		game.Play("click 54 675", "frames 1", "click 140 710", "click 114 587", "frames 1");
+		Assert.Equal(0.9f, StartUpSoundController_Script.buttonSound.volume, 3);
+		Assert.Contains("texture [570 555 135 27] progressBarTexture", game.Play("show"));
 	}
 
 	[Fact]
@@ -126,7 +134,7 @@ public class MenuTests
 		Game game = new Game();
 		game.Play("load scrollTestScene", "click 815 145");
 		Assert.DoesNotContain("log: Testing 9", game.printed);
-		game.Play("touch moved 500 400 1000 0");
+		game.Play("touch moved 500 400 -1000 0");
 		Assert.Contains("log: Testing 9", game.Play("click 815 145"));
 	}
 

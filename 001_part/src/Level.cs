@@ -37,9 +37,9 @@ public class Level : MonoBehaviour {
 				selected = -1;
 				// Change Scroll Position from last position
 				previousDelta = touch.deltaPosition.x;
-				// The scroll offset moves by the same number of pixels the finger moved this
-				// frame.
-				scrollPosition.x = scrollPosition.x + touch.deltaPosition.x;
+				// The scroll offset moves against the finger by the pixels it moved this frame, so
+				// the content follows the finger.
+				scrollPosition.x = scrollPosition.x - touch.deltaPosition.x;
 				break;
 			case TouchPhase.Ended:
 				if (selected > -1) {

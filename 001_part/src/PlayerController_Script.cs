@@ -201,9 +201,10 @@ public class PlayerController_Script : MonoBehaviour
 					hitEffect.transform.parent = hit.transform;
 					hit.transform.gameObject.SendMessage("IncreaseEnemyHeadHealthCounter");
 				}
-				displayHitPrefab = false;
 			}
 		}
+		// A shot that hits nothing is spent too, so a later aim at a surface shows no hit.
+		displayHitPrefab = false;
 		playerPointer.transform.position = base.transform.position;
 		if (PlayerController_Script.totalBullets == 0 && PlayerController_Script.currentMagzine_bulletsCount == 0)
 		{

@@ -77,7 +77,7 @@ public class TouchLook : MonoBehaviour
 						delta = touches[i].deltaPosition;
 						// Horizontal drag turns yaw and vertical drag turns pitch.
 						rotationZ = delta.x * sensitivityX * Time.deltaTime;
-						rotationZ = ((!invertX) ? (rotationZ * 1f) : rotationZ);
+						rotationZ = ((!invertX) ? (rotationZ * 1f) : (rotationZ * -1f));
 						rotationX = delta.y * sensitivityY * Time.deltaTime;
 						// Without invertY the sign is flipped, so dragging up looks up, since a
 						// negative X angle tilts upward.

@@ -44,6 +44,9 @@ public class settingSoundVolumeController_Script : MonoBehaviour
 	public virtual void Start()
 	{
 		startUpSoundController = (StartUpSoundController_Script)UnityEngine.Object.FindObjectOfType(typeof(StartUpSoundController_Script));
+		// The saved bars, empty while the sound is off, as the volumes are.
+		progressBarWidth_Sound = PlayerPrefs.GetInt("progressBarWidth_Sound", progressBarWidth_Sound) * PlayerPrefs.GetInt("soundOn", 1);
+		progressBarWidth_FX = PlayerPrefs.GetInt("progressBarWidth_FX", progressBarWidth_FX) * PlayerPrefs.GetInt("soundOn", 1);
 	}
 
 	public virtual void Update()

@@ -39,13 +39,13 @@ using UnityEngine;
 		DontDestroyOnLoad (this.gameObject);
 		
 		if (PlayerPrefs.HasKey ("soundOn")) {
-			// The stored value is 0 or 1 from soundON/soundOFF, so it sets volume fully off or
-			// full on, ignoring any saved soundVolume or FXVolume floats.
-			bgMusic.volume = PlayerPrefs.GetInt ("soundOn");
-			buttonSound.volume = PlayerPrefs.GetInt ("soundOn");
+			// The stored value is 0 or 1 from soundON/soundOFF, so it turns the saved soundVolume
+			// and FXVolume levels fully off or keeps them.
+			bgMusic.volume = PlayerPrefs.GetInt ("soundOn") * PlayerPrefs.GetFloat ("soundVolume", 1);
+			buttonSound.volume = PlayerPrefs.GetInt ("soundOn") * PlayerPrefs.GetFloat ("FXVolume", 1);
 		} else {
-			bgMusic.volume = 1;
-			buttonSound.volume = 1;
+			bgMusic.volume = PlayerPrefs.GetFloat ("soundVolume", 1);
+			buttonSound.volume = PlayerPrefs.GetFloat ("FXVolume", 1);
 		}
 		
 		// Runs last so both sources exist and the volumes are applied before the scene changes.
@@ -114,8 +114,8 @@ using UnityEngine;
 	
 	public virtual void  soundON ()
 	{
-		buttonSound.volume = 1;
-		bgMusic.volume = 1;
+		buttonSound.volume = PlayerPrefs.GetFloat ("FXVolume", 1);
+		bgMusic.volume = PlayerPrefs.GetFloat ("soundVolume", 1);
 		PlayerPrefs.SetInt ("soundOn", 1);
 	}
 	

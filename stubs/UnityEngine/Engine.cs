@@ -374,9 +374,9 @@ namespace UnityEngine
 
 		public static bool HasKey(string key) => saved.ContainsKey(key);
 
-		public static int GetInt(string key) => saved.TryGetValue(key, out object v) && v is int i ? i : 0;
+		public static int GetInt(string key, int defaultValue = 0) => saved.TryGetValue(key, out object v) && v is int i ? i : defaultValue;
 
-		public static float GetFloat(string key) => saved.TryGetValue(key, out object v) && v is float f ? f : 0f;
+		public static float GetFloat(string key, float defaultValue = 0f) => saved.TryGetValue(key, out object v) && v is float f ? f : defaultValue;
 
 		public static void SetInt(string key, int value) => Save(key, value);
 
