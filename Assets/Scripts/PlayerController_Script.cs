@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -321,7 +320,7 @@ public class PlayerController_Script : MonoBehaviour
 			}
 			GUI.DrawTexture(new Rect(900f, 400f, 137f, 64f), bulletsBG);
 			// Shown as magazine, then reserve, for example "30 || 90".
-			GUI.Label(new Rect(930f, 430f, 40f, 40f), RuntimeServices.op_Addition(RuntimeServices.op_Addition(currentMagzine_bulletsCount.ToString(), " || "), totalBullets.ToString()), labelStyle);
+			GUI.Label(new Rect(930f, 430f, 40f, 40f), currentMagzine_bulletsCount + " || " + totalBullets, labelStyle);
 		}
 		GUI.matrix = matrix;
 	}
