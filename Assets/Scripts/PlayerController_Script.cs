@@ -151,7 +151,7 @@ public class PlayerController_Script : MonoBehaviour
 							{
 								// The isReloading guard stops a second reload coroutine from
 								// starting while the button is still held.
-								StartCoroutine_Auto(reloadGun());
+								StartCoroutine(reloadGun());
 							}
 						}
 					}

@@ -177,9 +177,9 @@ namespace UnityEngine
 		/// <summary>
 		/// Runs the coroutine at once up to its first yield; the frame loop goes on with it.
 		/// </summary>
-		public void StartCoroutine_Auto(IEnumerator routine) => Engine.StartRoutine(this, routine);
+		public void StartCoroutine(IEnumerator routine) => Engine.StartRoutine(this, routine);
 
-		public void Invoke(string methodName, float time) => StartCoroutine_Auto(Invoked(methodName, time));
+		public void Invoke(string methodName, float time) => StartCoroutine(Invoked(methodName, time));
 
 		IEnumerator Invoked(string methodName, float time)
 		{
