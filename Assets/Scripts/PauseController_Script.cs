@@ -43,10 +43,6 @@ public class PauseController_Script : MonoBehaviour
 
 	public GameObject steerRightGO;
 
-	static PauseController_Script()
-	{
-	}
-
 	public virtual void Start()
 	{
 		startUpSoundController = (StartUpSoundController_Script)UnityEngine.Object.FindObjectOfType(typeof(StartUpSoundController_Script));
@@ -131,9 +127,5 @@ public class PauseController_Script : MonoBehaviour
 			PauseController_Script.paused = true;
 		}
 		GUI.matrix = matrix;
-	}
-
-	public virtual void Main()
-	{
 	}
 }

@@ -338,8 +338,4 @@ public class PlayerController_Script : MonoBehaviour
 			PlayerController_Script.totalBullets = 90;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -28,8 +28,4 @@ public class ResetPlayerStates_Script : MonoBehaviour
 			PlayerController_Script.totalBullets = 90;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -120,8 +120,4 @@ public class TouchLook : MonoBehaviour
 			}
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

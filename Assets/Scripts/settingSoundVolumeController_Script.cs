@@ -144,8 +144,4 @@ public class settingSoundVolumeController_Script : MonoBehaviour
 			progressBarWidth_FX -= 15;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }
