@@ -45,7 +45,7 @@ public class PauseController_Script : MonoBehaviour
 
 	public virtual void Start()
 	{
-		startUpSoundController = (StartUpSoundController_Script)UnityEngine.Object.FindObjectOfType(typeof(StartUpSoundController_Script));
+		startUpSoundController = (StartUpSoundController_Script)FindObjectOfType(typeof(StartUpSoundController_Script));
 		// Statics outlive a scene load. Without this, a restart chosen from the pause menu would
 		// open the new scene still paused.
 		paused = false;
@@ -63,8 +63,8 @@ public class PauseController_Script : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		scale.x = (float)Screen.width / originalWidth;
-		scale.y = (float)Screen.height / originalHeight;
+		scale.x = Screen.width / originalWidth;
+		scale.y = Screen.height / originalHeight;
 		scale.z = 1;
 		Matrix4x4 matrix = GUI.matrix;
 		GUI.skin = skin;

@@ -102,8 +102,8 @@ public class PlayerController_Script : MonoBehaviour
 
 	public virtual void Start()
 	{
-		startUpSoundController = (StartUpSoundController_Script)UnityEngine.Object.FindObjectOfType(typeof(StartUpSoundController_Script));
-		cameraController = (TouchLook)UnityEngine.Object.FindObjectOfType(typeof(TouchLook));
+		startUpSoundController = (StartUpSoundController_Script)FindObjectOfType(typeof(StartUpSoundController_Script));
+		cameraController = (TouchLook)FindObjectOfType(typeof(TouchLook));
 		startUpSoundController.SendMessage("setGamePlayBGMusic");
 		displayHitPrefab = false;
 		isReloading = false;
@@ -133,7 +133,7 @@ public class PlayerController_Script : MonoBehaviour
 				{
 					if (fireBtnTexture_Normal.HitTest(touches[i].position))
 					{
-						fireBtnTexture_Normal.texture = (Texture)fireBtnTextures[1];
+						fireBtnTexture_Normal.texture = fireBtnTextures[1];
 						if (!isReloading)
 						{
 							fireBullet();
@@ -146,7 +146,7 @@ public class PlayerController_Script : MonoBehaviour
 					{
 						if (reloadBtnTexture_Normal.HitTest(touches[i].position))
 						{
-							reloadBtnTexture_Normal.texture = (Texture)reloadBtnTextures[1];
+							reloadBtnTexture_Normal.texture = reloadBtnTextures[1];
 							if (!isReloading)
 							{
 								// The isReloading guard stops a second reload coroutine from
@@ -157,8 +157,8 @@ public class PlayerController_Script : MonoBehaviour
 					}
 					if (touches[i].phase == TouchPhase.Ended)
 					{
-						fireBtnTexture_Normal.texture = (Texture)fireBtnTextures[0];
-						reloadBtnTexture_Normal.texture = (Texture)reloadBtnTextures[0];
+						fireBtnTexture_Normal.texture = fireBtnTextures[0];
+						reloadBtnTexture_Normal.texture = reloadBtnTextures[0];
 					}
 				}
 				i++;
@@ -166,7 +166,7 @@ public class PlayerController_Script : MonoBehaviour
 		}
 		// The hit point is taken from the camera centre, not the muzzle. Effects spawn only for a
 		// shot flagged by fireBullet, which runs earlier in this same Update.
-		if (UnityEngine.Physics.Raycast(Camera.main.transform.position, Camera.main.transform.forward, out hit))
+		if (Physics.Raycast(Camera.main.transform.position, Camera.main.transform.forward, out hit))
 		{
 			Vector3 point = hit.point;
 			Quaternion quaternion = Quaternion.FromToRotation(Vector3.up, hit.normal);
@@ -174,29 +174,29 @@ public class PlayerController_Script : MonoBehaviour
 			{
 				if (hit.transform.tag == "Metal")
 				{
-					GameObject hitEffect = (GameObject)UnityEngine.Object.Instantiate(metalPrefab, point, quaternion);
+					GameObject hitEffect = (GameObject)Instantiate(metalPrefab, point, quaternion);
 					// Parented to the hit object so the decal follows it if it moves.
 					hitEffect.transform.parent = hit.transform;
 				}
 				if (hit.transform.tag == "Ground")
 				{
-					GameObject hitEffect = (GameObject)UnityEngine.Object.Instantiate(groundPrefab, point, quaternion);
+					GameObject hitEffect = (GameObject)Instantiate(groundPrefab, point, quaternion);
 					hitEffect.transform.parent = hit.transform;
 				}
 				if (hit.transform.tag == "Glass")
 				{
-					GameObject hitEffect = (GameObject)UnityEngine.Object.Instantiate(glassPrefab, point, quaternion);
+					GameObject hitEffect = (GameObject)Instantiate(glassPrefab, point, quaternion);
 					hitEffect.transform.parent = hit.transform;
 				}
 				if (hit.transform.tag == "enemy_bodyCollider")
 				{
-					GameObject hitEffect = (GameObject)UnityEngine.Object.Instantiate(enemyPrefab, point, quaternion);
+					GameObject hitEffect = (GameObject)Instantiate(enemyPrefab, point, quaternion);
 					hitEffect.transform.parent = hit.transform;
 					hit.transform.gameObject.SendMessage("IncreaseEnemyBodyHealthCounter");
 				}
 				if (hit.transform.tag == "enemy_headColldier")
 				{
-					GameObject hitEffect = (GameObject)UnityEngine.Object.Instantiate(enemyPrefab, point, quaternion);
+					GameObject hitEffect = (GameObject)Instantiate(enemyPrefab, point, quaternion);
 					hitEffect.transform.parent = hit.transform;
 					hit.transform.gameObject.SendMessage("IncreaseEnemyHeadHealthCounter");
 				}
@@ -237,7 +237,7 @@ public class PlayerController_Script : MonoBehaviour
 				startUpSoundController.SendMessage("playFireButtonSound");
 				currentMagzine_bulletsCount--;
 				nextFire = Time.time + fireRate;
-				GameObject muzzleFlash = (GameObject)UnityEngine.Object.Instantiate(muzzleFlashPrefab, muzzleSpot.transform.position, muzzleSpot.transform.rotation);
+				GameObject muzzleFlash = (GameObject)Instantiate(muzzleFlashPrefab, muzzleSpot.transform.position, muzzleSpot.transform.rotation);
 				muzzleFlash.transform.parent = base.transform;
 			}
 			else
@@ -290,8 +290,8 @@ public class PlayerController_Script : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		scale.x = (float)Screen.width / originalWidth;
-		scale.y = (float)Screen.height / originalHeight;
+		scale.x = Screen.width / originalWidth;
+		scale.y = Screen.height / originalHeight;
 		scale.z = 1;
 		Matrix4x4 matrix = GUI.matrix;
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);

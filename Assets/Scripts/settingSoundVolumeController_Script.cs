@@ -43,7 +43,7 @@ public class settingSoundVolumeController_Script : MonoBehaviour
 
 	public virtual void Start()
 	{
-		startUpSoundController = (StartUpSoundController_Script)UnityEngine.Object.FindObjectOfType(typeof(StartUpSoundController_Script));
+		startUpSoundController = (StartUpSoundController_Script)FindObjectOfType(typeof(StartUpSoundController_Script));
 		// The saved bars, empty while the sound is off, as the volumes are.
 		progressBarWidth_Sound = PlayerPrefs.GetInt("progressBarWidth_Sound", progressBarWidth_Sound) * PlayerPrefs.GetInt("soundOn", 1);
 		progressBarWidth_FX = PlayerPrefs.GetInt("progressBarWidth_FX", progressBarWidth_FX) * PlayerPrefs.GetInt("soundOn", 1);
@@ -55,8 +55,8 @@ public class settingSoundVolumeController_Script : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		scale.x = (float)Screen.width / originalWidth;
-		scale.y = (float)Screen.height / originalHeight;
+		scale.x = Screen.width / originalWidth;
+		scale.y = Screen.height / originalHeight;
 		scale.z = 1;
 		Matrix4x4 matrix = GUI.matrix;
 		GUI.skin = skin;
