@@ -72,7 +72,7 @@ public class PauseController_Script : MonoBehaviour
 		// other OnGUI scripts are unaffected.
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
 		GUI.skin.button.fontSize = 20;
-		if (PauseController_Script.paused)
+		if (paused)
 		{
 			// Set on every paused frame. A zero timeScale also freezes WaitForSeconds, so a reload
 			// in progress halts too.
@@ -96,7 +96,7 @@ public class PauseController_Script : MonoBehaviour
 				startUpSoundController.SendMessage("playButtonSound");
 				Time.timeScale = 1f;
 				resumed = false;
-				PauseController_Script.paused = false;
+				paused = false;
 			}
 			if (restarted)
 			{
@@ -114,7 +114,7 @@ public class PauseController_Script : MonoBehaviour
 				Time.timeScale = 1f;
 				Application.LoadLevel("mainMenuScene");
 				called_mainMenu = false;
-				PauseController_Script.paused = false;
+				paused = false;
 			}
 		}
 		else if (GUI.Button(new Rect(955f, 100f, 68f, 56f), string.Empty, pauseButtonStyle))
@@ -124,7 +124,7 @@ public class PauseController_Script : MonoBehaviour
 			HeyzapAds.start("YOUR_HEYZAP_PUBLISHER_ID", HeyzapAds.FLAG_NO_OPTIONS);
 			HZInterstitialAd.show(string.Empty);
 			startUpSoundController.SendMessage("playButtonSound");
-			PauseController_Script.paused = true;
+			paused = true;
 		}
 		GUI.matrix = matrix;
 	}

@@ -204,18 +204,18 @@ public class PlayerController_Script : MonoBehaviour
 		}
 		// A shot that hits nothing is spent too, so a later aim at a surface shows no hit.
 		displayHitPrefab = false;
-		playerPointer.transform.position = base.transform.position;
-		if (PlayerController_Script.totalBullets == 0 && PlayerController_Script.currentMagzine_bulletsCount == 0)
+		playerPointer.transform.position = transform.position;
+		if (totalBullets == 0 && currentMagzine_bulletsCount == 0)
 		{
-			PlayerController_Script.zeroAmmo = true;
+			zeroAmmo = true;
 		}
 		// Plays the hit sound and shakes the camera once for each 10 points of health lost. For
 		// example, counter 1 fires at 290 or less, then counter 2 at 280 or less. A larger drop
 		// catches up one step per frame.
-		if (PlayerController_Script.playerHealtBarWidht <= 300 - 10 * shakeCounter)
+		if (playerHealtBarWidht <= 300 - 10 * shakeCounter)
 		{
-			PlayerController_Script.shakeOnlyOnce = true;
-			if (PlayerController_Script.shakeOnlyOnce)
+			shakeOnlyOnce = true;
+			if (shakeOnlyOnce)
 			{
 				startUpSoundController.SendMessage("playerHitButtonSound");
 				cameraController.Shake();
@@ -238,7 +238,7 @@ public class PlayerController_Script : MonoBehaviour
 				currentMagzine_bulletsCount--;
 				nextFire = Time.time + fireRate;
 				GameObject muzzleFlash = (GameObject)Instantiate(muzzleFlashPrefab, muzzleSpot.transform.position, muzzleSpot.transform.rotation);
-				muzzleFlash.transform.parent = base.transform;
+				muzzleFlash.transform.parent = transform;
 			}
 			else
 			{
@@ -330,12 +330,12 @@ public class PlayerController_Script : MonoBehaviour
 		// Kits reset to full values rather than adding to the current ones.
 		if (other.tag == "healthKit")
 		{
-			PlayerController_Script.playerHealtBarWidht = 300;
+			playerHealtBarWidht = 300;
 		}
 		if (other.tag == "bulletsKit")
 		{
-			PlayerController_Script.currentMagzine_bulletsCount = 30;
-			PlayerController_Script.totalBullets = 90;
+			currentMagzine_bulletsCount = 30;
+			totalBullets = 90;
 		}
 	}
 }

@@ -41,8 +41,8 @@ public class TouchLook : MonoBehaviour
 	/// </summary>
 	public virtual void Shake()
 	{
-		originPosition = base.transform.position;
-		originRotation = base.transform.rotation;
+		originPosition = transform.position;
+		originRotation = transform.rotation;
 		shake_intensity = 0.01f;
 		shake_decay = 1E-05f;
 		PlayerController_Script.shakeOnlyOnce = false;
@@ -56,10 +56,10 @@ public class TouchLook : MonoBehaviour
 	{
 		if (shake_intensity > 0f)
 		{
-			base.transform.position = originPosition + UnityEngine.Random.insideUnitSphere * shake_intensity;
+			transform.position = originPosition + UnityEngine.Random.insideUnitSphere * shake_intensity;
 			// Each raw quaternion component is jittered by up to ±0.2 × intensity around the rest
 			// rotation.
-			base.transform.rotation = new Quaternion(originRotation.x + UnityEngine.Random.Range(0f - shake_intensity, shake_intensity) * 0.2f, originRotation.y + UnityEngine.Random.Range(0f - shake_intensity, shake_intensity) * 0.2f, originRotation.z + UnityEngine.Random.Range(0f - shake_intensity, shake_intensity) * 0.2f, originRotation.w + UnityEngine.Random.Range(0f - shake_intensity, shake_intensity) * 0.2f);
+			transform.rotation = new Quaternion(originRotation.x + UnityEngine.Random.Range(0f - shake_intensity, shake_intensity) * 0.2f, originRotation.y + UnityEngine.Random.Range(0f - shake_intensity, shake_intensity) * 0.2f, originRotation.z + UnityEngine.Random.Range(0f - shake_intensity, shake_intensity) * 0.2f, originRotation.w + UnityEngine.Random.Range(0f - shake_intensity, shake_intensity) * 0.2f);
 			shake_intensity -= shake_decay;
 		}
 		if (Input.touches.Length > 0)
@@ -84,35 +84,35 @@ public class TouchLook : MonoBehaviour
 						rotationX = ((!invertY) ? (rotationX * -1f) : rotationX);
 						// Yaw keeps within ±90° of forward. Rotation is applied only inside 0–90
 						// or 270–360, and overshoot snaps to 89.9 or 270.1.
-						if (base.transform.eulerAngles.y <= 90f || !(base.transform.eulerAngles.y < 270f))
+						if (transform.eulerAngles.y <= 90f || !(transform.eulerAngles.y < 270f))
 						{
-							base.transform.localEulerAngles = base.transform.localEulerAngles + new Vector3(rotationX, rotationZ, 0f);
+							transform.localEulerAngles = transform.localEulerAngles + new Vector3(rotationX, rotationZ, 0f);
 						}
-						if (!(base.transform.eulerAngles.y <= 90f) && !(base.transform.eulerAngles.y >= 180f))
+						if (!(transform.eulerAngles.y <= 90f) && !(transform.eulerAngles.y >= 180f))
 						{
-							Vector3 eulerAngles = base.transform.eulerAngles;
+							Vector3 eulerAngles = transform.eulerAngles;
 							eulerAngles.y = 89.9f;
-							base.transform.eulerAngles = eulerAngles;
+							transform.eulerAngles = eulerAngles;
 						}
-						if (!(base.transform.eulerAngles.y >= 270f) && !(base.transform.eulerAngles.y <= 180f))
+						if (!(transform.eulerAngles.y >= 270f) && !(transform.eulerAngles.y <= 180f))
 						{
-							Vector3 eulerAngles2 = base.transform.eulerAngles;
+							Vector3 eulerAngles2 = transform.eulerAngles;
 							eulerAngles2.y = 270.1f;
-							base.transform.eulerAngles = eulerAngles2;
+							transform.eulerAngles = eulerAngles2;
 						}
 						// Pitch is limited to ±45°. Overshoot snaps to 44.9 looking down or 315.1
 						// looking up.
-						if (!(base.transform.eulerAngles.x <= 45f) && !(base.transform.eulerAngles.x >= 180f))
+						if (!(transform.eulerAngles.x <= 45f) && !(transform.eulerAngles.x >= 180f))
 						{
-							Vector3 eulerAngles3 = base.transform.eulerAngles;
+							Vector3 eulerAngles3 = transform.eulerAngles;
 							eulerAngles3.x = 44.9f;
-							base.transform.eulerAngles = eulerAngles3;
+							transform.eulerAngles = eulerAngles3;
 						}
-						if (!(base.transform.eulerAngles.x >= 315f) && !(base.transform.eulerAngles.x <= 180f))
+						if (!(transform.eulerAngles.x >= 315f) && !(transform.eulerAngles.x <= 180f))
 						{
-							Vector3 eulerAngles4 = base.transform.eulerAngles;
+							Vector3 eulerAngles4 = transform.eulerAngles;
 							eulerAngles4.x = 315.1f;
-							base.transform.eulerAngles = eulerAngles4;
+							transform.eulerAngles = eulerAngles4;
 						}
 					}
 				}
