@@ -122,10 +122,8 @@ public class PlayerController_Script : MonoBehaviour
 	{
 		if (Input.touchCount > 0)
 		{
-			int i = 0;
 			Touch[] touches = Input.touches;
-			int length = touches.Length;
-			while (i < length)
+			for (int i = 0; i < touches.Length; i++)
 			{
 				// Fire only reacts to a touch's Began phase, so holding the button never fires
 				// again. Reload reacts to Stationary, so it needs a held touch.
@@ -161,7 +159,6 @@ public class PlayerController_Script : MonoBehaviour
 						reloadBtnTexture_Normal.texture = reloadBtnTextures[0];
 					}
 				}
-				i++;
 			}
 		}
 		// The hit point is taken from the camera centre, not the muzzle. Effects spawn only for a

@@ -23,7 +23,7 @@ public class TouchLook : MonoBehaviour
 
 	private Vector2 delta;
 
-	private float rotationZ;
+	private float rotationY;
 
 	private float rotationX;
 
@@ -59,15 +59,13 @@ public class TouchLook : MonoBehaviour
 			transform.position = originPosition + UnityEngine.Random.insideUnitSphere * shake_intensity;
 			// Each raw quaternion component is jittered by up to ±0.2 × intensity around the rest
 			// rotation.
-			transform.rotation = new Quaternion(originRotation.x + UnityEngine.Random.Range(0f - shake_intensity, shake_intensity) * 0.2f, originRotation.y + UnityEngine.Random.Range(0f - shake_intensity, shake_intensity) * 0.2f, originRotation.z + UnityEngine.Random.Range(0f - shake_intensity, shake_intensity) * 0.2f, originRotation.w + UnityEngine.Random.Range(0f - shake_intensity, shake_intensity) * 0.2f);
+			transform.rotation = new Quaternion(originRotation.x + UnityEngine.Random.Range(-shake_intensity, shake_intensity) * 0.2f, originRotation.y + UnityEngine.Random.Range(-shake_intensity, shake_intensity) * 0.2f, originRotation.z + UnityEngine.Random.Range(-shake_intensity, shake_intensity) * 0.2f, originRotation.w + UnityEngine.Random.Range(-shake_intensity, shake_intensity) * 0.2f);
 			shake_intensity -= shake_decay;
 		}
 		if (Input.touches.Length > 0)
 		{
-			int i = 0;
 			Touch[] touches = Input.touches;
-			int length = touches.Length;
-			while (i < length)
+			for (int i = 0; i < touches.Length; i++)
 			{
 				if (touches[i].phase == TouchPhase.Moved)
 				{
@@ -76,8 +74,8 @@ public class TouchLook : MonoBehaviour
 					{
 						delta = touches[i].deltaPosition;
 						// Horizontal drag turns yaw and vertical drag turns pitch.
-						rotationZ = delta.x * sensitivityX * Time.deltaTime;
-						rotationZ = ((!invertX) ? (rotationZ * 1f) : (rotationZ * -1f));
+						rotationY = delta.x * sensitivityX * Time.deltaTime;
+						rotationY = ((!invertX) ? rotationY : (rotationY * -1f));
 						rotationX = delta.y * sensitivityY * Time.deltaTime;
 						// Without invertY the sign is flipped, so dragging up looks up, since a
 						// negative X angle tilts upward.
@@ -86,7 +84,7 @@ public class TouchLook : MonoBehaviour
 						// or 270–360, and overshoot snaps to 89.9 or 270.1.
 						if (transform.eulerAngles.y <= 90f || !(transform.eulerAngles.y < 270f))
 						{
-							transform.localEulerAngles = transform.localEulerAngles + new Vector3(rotationX, rotationZ, 0f);
+							transform.localEulerAngles = transform.localEulerAngles + new Vector3(rotationX, rotationY, 0f);
 						}
 						if (!(transform.eulerAngles.y <= 90f) && !(transform.eulerAngles.y >= 180f))
 						{
@@ -96,27 +94,26 @@ public class TouchLook : MonoBehaviour
 						}
 						if (!(transform.eulerAngles.y >= 270f) && !(transform.eulerAngles.y <= 180f))
 						{
-							Vector3 eulerAngles2 = transform.eulerAngles;
-							eulerAngles2.y = 270.1f;
-							transform.eulerAngles = eulerAngles2;
+							Vector3 eulerAngles = transform.eulerAngles;
+							eulerAngles.y = 270.1f;
+							transform.eulerAngles = eulerAngles;
 						}
 						// Pitch is limited to ±45°. Overshoot snaps to 44.9 looking down or 315.1
 						// looking up.
 						if (!(transform.eulerAngles.x <= 45f) && !(transform.eulerAngles.x >= 180f))
 						{
-							Vector3 eulerAngles3 = transform.eulerAngles;
-							eulerAngles3.x = 44.9f;
-							transform.eulerAngles = eulerAngles3;
+							Vector3 eulerAngles = transform.eulerAngles;
+							eulerAngles.x = 44.9f;
+							transform.eulerAngles = eulerAngles;
 						}
 						if (!(transform.eulerAngles.x >= 315f) && !(transform.eulerAngles.x <= 180f))
 						{
-							Vector3 eulerAngles4 = transform.eulerAngles;
-							eulerAngles4.x = 315.1f;
-							transform.eulerAngles = eulerAngles4;
+							Vector3 eulerAngles = transform.eulerAngles;
+							eulerAngles.x = 315.1f;
+							transform.eulerAngles = eulerAngles;
 						}
 					}
 				}
-				i++;
 			}
 		}
 	}
