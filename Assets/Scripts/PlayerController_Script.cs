@@ -49,7 +49,7 @@ public class PlayerController_Script : MonoBehaviour
 
 	public bool isReloading = false;
 
-	private bool ifFiring = false;
+	private bool isFiring = false;
 
 	public bool isMoving = false;
 
@@ -107,9 +107,9 @@ public class PlayerController_Script : MonoBehaviour
 		startUpSoundController.SendMessage("setGamePlayBGMusic");
 		displayHitPrefab = false;
 		isReloading = false;
-		ifFiring = false;
+		isFiring = false;
 		isMoving = false;
-		currentMagzine_bulletsCount = 30;
+		currentMagzine_bulletsCount = maxBulletsPerMagzine;
 		totalBullets = 90;
 		playerHealtBarWidht = 300;
 		zeroAmmo = false;
@@ -166,34 +166,34 @@ public class PlayerController_Script : MonoBehaviour
 		if (Physics.Raycast(Camera.main.transform.position, Camera.main.transform.forward, out hit))
 		{
 			Vector3 point = hit.point;
-			Quaternion quaternion = Quaternion.FromToRotation(Vector3.up, hit.normal);
+			Quaternion rotation = Quaternion.FromToRotation(Vector3.up, hit.normal);
 			if (displayHitPrefab)
 			{
 				if (hit.transform.tag == "Metal")
 				{
-					GameObject hitEffect = (GameObject)Instantiate(metalPrefab, point, quaternion);
+					GameObject hitEffect = (GameObject)Instantiate(metalPrefab, point, rotation);
 					// Parented to the hit object so the decal follows it if it moves.
 					hitEffect.transform.parent = hit.transform;
 				}
 				if (hit.transform.tag == "Ground")
 				{
-					GameObject hitEffect = (GameObject)Instantiate(groundPrefab, point, quaternion);
+					GameObject hitEffect = (GameObject)Instantiate(groundPrefab, point, rotation);
 					hitEffect.transform.parent = hit.transform;
 				}
 				if (hit.transform.tag == "Glass")
 				{
-					GameObject hitEffect = (GameObject)Instantiate(glassPrefab, point, quaternion);
+					GameObject hitEffect = (GameObject)Instantiate(glassPrefab, point, rotation);
 					hitEffect.transform.parent = hit.transform;
 				}
 				if (hit.transform.tag == "enemy_bodyCollider")
 				{
-					GameObject hitEffect = (GameObject)Instantiate(enemyPrefab, point, quaternion);
+					GameObject hitEffect = (GameObject)Instantiate(enemyPrefab, point, rotation);
 					hitEffect.transform.parent = hit.transform;
 					hit.transform.gameObject.SendMessage("IncreaseEnemyBodyHealthCounter");
 				}
 				if (hit.transform.tag == "enemy_headColldier")
 				{
-					GameObject hitEffect = (GameObject)Instantiate(enemyPrefab, point, quaternion);
+					GameObject hitEffect = (GameObject)Instantiate(enemyPrefab, point, rotation);
 					hitEffect.transform.parent = hit.transform;
 					hit.transform.gameObject.SendMessage("IncreaseEnemyHeadHealthCounter");
 				}
@@ -300,15 +300,14 @@ public class PlayerController_Script : MonoBehaviour
 			if (GUI.Button(new Rect(770f, 650f, 90f, 100f), string.Empty, zoomButtonStyle))
 			{
 				// Toggles the field of view between 60 and 30.
-				int zoomLevel = zoomCounter;
-				if (zoomLevel == 0)
+				if (zoomCounter == 0)
 				{
 					GameObject.Find("Main Camera").camera.fieldOfView = 30f;
 					zoomCounter = 1;
 				}
 				else
 				{
-					if (zoomLevel == 1)
+					if (zoomCounter == 1)
 					{
 						GameObject.Find("Main Camera").camera.fieldOfView = 60f;
 						zoomCounter = 0;
@@ -331,7 +330,7 @@ public class PlayerController_Script : MonoBehaviour
 		}
 		if (other.tag == "bulletsKit")
 		{
-			currentMagzine_bulletsCount = 30;
+			currentMagzine_bulletsCount = maxBulletsPerMagzine;
 			totalBullets = 90;
 		}
 	}
