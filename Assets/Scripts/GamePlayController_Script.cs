@@ -38,7 +38,6 @@ public class GamePlayController_Script : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		bool machineGunAlert = true;
 		// A level won in this frame is not also failed, even when the last bullet killed the last enemy.
 		if(enemyCounter < 1)
 		{
@@ -46,8 +45,7 @@ public class GamePlayController_Script : MonoBehaviour {
 			Application.LoadLevel("gameOverScene");
 			PlayerPrefs.SetInt ("missionFailed",0);
 		}
-		// machineGunAlert is always true, so this only tests whether zeroAmmo is true.
-		else if(PlayerController_Script.playerHealtBarWidht < 1 || PlayerController_Script.zeroAmmo == machineGunAlert)
+		else if(PlayerController_Script.playerHealtBarWidht < 1 || PlayerController_Script.zeroAmmo)
 		{
 			MainMenuController_Script.isFromGamePlay = true;
 			Application.LoadLevel("gameOverScene");

@@ -31,9 +31,7 @@ public class GamePlaySSController_Script : MonoBehaviour {
 	
 	void Update () {
 		
-		bool machineGunAlert = true;
-		
-		if(PlayerController_Script.playerHealtBarWidht < 1 || PlayerController_Script.zeroAmmo == machineGunAlert)
+		if(PlayerController_Script.playerHealtBarWidht < 1 || PlayerController_Script.zeroAmmo)
 		{
 			if (PlayerController_Script.playerHealtBarWidht < 1)
 				startUpSoundController.SendMessage("playerDeathButtonSound");
