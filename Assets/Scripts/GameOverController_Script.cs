@@ -60,7 +60,7 @@ public class GameOverController_Script : MonoBehaviour {
 		GUI.skin.button.fontSize = 30;
 		GUI.skin.label.fontSize = 30;
 		
-		GUI.Box (new Rect( 0f, (0f),1024f, 768f),string.Empty ,BGStyle);
+		GUI.Box (new Rect(0f,0f,originalWidth,originalHeight),string.Empty ,BGStyle);
 		//on exit pop up restart, next level, main menu
 		if(GUI.Button(new Rect(425f,375f,182f,49f),string.Empty,restartLevelButtonStyle)){
 			Application.LoadLevel("loadingScene");

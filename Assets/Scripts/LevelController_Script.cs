@@ -57,7 +57,7 @@ public class LevelController_Script : MonoBehaviour {
 		GUI.skin.button.fontSize = 30;
 		GUI.skin.label.fontSize = 30;
 		
-		GUI.Box (new Rect(0f,0f,1024f,768f),string.Empty ,BGStyle);
+		GUI.Box (new Rect(0f,0f,originalWidth,originalHeight),string.Empty ,BGStyle);
 		
 		int levelsCount = 10;
 		int firstLevel = 1;

@@ -43,7 +43,7 @@ public class LevelModeController_Script : MonoBehaviour {
 		GUI.skin.button.fontSize = 30;
 		GUI.skin.label.fontSize = 30;
 		
-		GUI.Box (new Rect(0f,0f,1024f,768f),string.Empty ,BGStyle);
+		GUI.Box (new Rect(0f,0f,originalWidth,originalHeight),string.Empty ,BGStyle);
 		
 		if(GUI.Button(new Rect(160f,200f,150f,150f),string.Empty ,eliminatioButtonStyle))
 		{

@@ -79,7 +79,7 @@ public class MainMenuController_Script : MonoBehaviour {
 		GUI.skin.button.fontSize = 30;
 		GUI.skin.label.fontSize = 30;
 		
-		GUI.Box (new Rect( 0f, (0f),1024f, 768f),string.Empty ,BGStyle);
+		GUI.Box (new Rect(0f,0f,originalWidth,originalHeight),string.Empty ,BGStyle);
 		
 		GUI.Box(new Rect(40f,80f,512f,122f),string.Empty,logStyle);
 		

@@ -77,7 +77,7 @@ public class PauseController_Script : MonoBehaviour
 			// Set on every paused frame. A zero timeScale also freezes WaitForSeconds, so a reload
 			// in progress halts too.
 			Time.timeScale = 0f;
-			GUI.Box(new Rect(0f, 0f, 1024f, 768f), string.Empty, bgLayerStyle);
+			GUI.Box(new Rect(0f, 0f, originalWidth, originalHeight), string.Empty, bgLayerStyle);
 			GUI.Box(new Rect(0f, 80f, 512f, 53f), string.Empty, bglableStyle);
 			if (GUI.Button(new Rect(430f, 300f, 182f, 49f), string.Empty, resumeButtonSyle))
 			{

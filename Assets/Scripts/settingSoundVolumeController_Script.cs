@@ -62,7 +62,7 @@ public class settingSoundVolumeController_Script : MonoBehaviour
 		GUI.skin = skin;
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
 		GUI.skin.label.fontSize = 30;
-		GUI.Box(new Rect(0f, 0f, 1024f, 768f), string.Empty, bgLayerStyle);
+		GUI.Box(new Rect(0f, 0f, originalWidth, originalHeight), string.Empty, bgLayerStyle);
 		// The background is fixed at 150 wide, so the fill width reads directly as the level.
 		GUI.DrawTexture(new Rect(570f, 495f, 150f, 27f), progressBarBGTexture);
 		GUI.DrawTexture(new Rect(570f, 495f, progressBarWidth_Sound, 27f), progressBarTexture);
